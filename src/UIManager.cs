@@ -258,9 +258,8 @@ public class UIManager : MonoBehaviour
         print(PlayerPrefs.GetInt("TotalLevels") + "Current Level");
 
 
-        // The comparison uses <= rather than <, so the index equal to TotalLevels also takes the
-        // unlocked branch; with TotalLevels = 2, indices 0, 1 and 2 all pass.
-        if (lvl <= PlayerPrefs.GetInt("TotalLevels"))
+        // Levels 0 to TotalLevels - 1 are unlocked; with TotalLevels = 2, indices 0 and 1 pass.
+        if (lvl < PlayerPrefs.GetInt("TotalLevels"))
         {
             PlayerPrefs.SetInt("SelectedLevel", lvl);
             levelDescription = GameData.Instance.getSelectedLevel(0, lvl).getObjective();
@@ -828,9 +827,10 @@ public class UIManager : MonoBehaviour
 
     public void OnButtonClick(string typeOfButton)
     {
-        // The Share button is accepted here but does nothing.
         if (typeOfButton.Equals("Share"))
         {
+            // Share
+            Application.OpenURL("mailto:?body=https://play.google.com/store/apps/details?id=" + Application.identifier);
         }
         else if (typeOfButton.Equals("MoreGames"))
         {
