@@ -118,7 +118,7 @@ public class UIManager : MonoBehaviour
         }
     }
 
-    IEnumerator typeMyMessage(string _message ,bool isLocked)
+    IEnumerator typeMyMessage(string _message ,bool isUnlocked)
     {
 
         // Clearing all three fields and hiding the start panel first means a restarted description
@@ -145,7 +145,7 @@ public class UIManager : MonoBehaviour
         // Uses currentLevel as set by the caller at the moment typing ends, so a later SelectLevel
         // or unlock call changes which reward is shown.
         RewardTxt.text = GameData.Instance.getSelectedLevel(0, currentLevel).getReward().ToString();
-        GameStartPanel.SetActive(isLocked);
+        GameStartPanel.SetActive(isUnlocked);
         // StopAllCoroutines also stops every other coroutine running on this component, not only
         // this typing one.
         StopAllCoroutines();
