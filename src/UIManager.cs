@@ -52,8 +52,8 @@ public class UIManager : MonoBehaviour
     {
         
         // Runs before the TotalLevels default is written below, so on a first launch GetInt
-        // returns 0 and unlock2 destroys nothing.
-        unlock2();
+        // returns 0 and removeLockMarksOfUnlockedLevels destroys nothing.
+        removeLockMarksOfUnlockedLevels();
         soundController = FindObjectOfType<SoundController>();
         if (soundController != null)
         {
@@ -971,7 +971,7 @@ public class UIManager : MonoBehaviour
         exitPanel.SetActive(false);
     }
 
-    void unlock2()
+    void removeLockMarksOfUnlockedLevels()
     {
         // Destroys the first TotalLevels entries of levelHide; with TotalLevels = 4 that is
         // indices 0 to 3. levelHide must hold at least TotalLevels entries or the index goes out
