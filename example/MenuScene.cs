@@ -41,8 +41,8 @@ public class MenuScene
         UI.LevelParent = Child(levelSelection, "LevelParent");
         UI.Locked = new Sprite();
         UI.Unlocked = new Sprite();
-        UI.levelHide = new GameObject[20];
-        for (int i = 0; i < 20; i++)
+        UI.levelHide = new GameObject[BuyButtons.Length];
+        for (int i = 0; i < BuyButtons.Length; i++)
         {
             GameObject level = Child(UI.LevelParent, "Level" + (i + 1));
             level.AddComponent<Button>();
@@ -112,7 +112,7 @@ public class MenuScene
             + "Settings panel " + shown(UI.settingsPanel) + ", exit panel " + shown(UI.exitPanel) + Environment.NewLine
             + "Level buttons white: " + levels(true) + "; grey: " + levels(false) + Environment.NewLine
             + "Buy buttons: " + string.Join(" ", BuyButtons.Where(b => b.activeInHierarchy).Select(b => b.tag)) + Environment.NewLine
-            + "Lock marks: " + string.Join(" ", Enumerable.Range(1, 20).Where(i => UI.levelHide[i - 1].activeInHierarchy));
+            + "Lock marks: " + string.Join(" ", Enumerable.Range(1, UI.levelHide.Length).Where(i => UI.levelHide[i - 1].activeInHierarchy));
     }
 
     private static GameObject Child(GameObject parent, string name)
